@@ -287,6 +287,8 @@ namespace sCameraPreview
                 if (-1 == sx) { sx = Location.X; }
                 if (-1 == sy) { sy = Location.Y; }
                 Point p = new Point(sx, sy);
+                // Before the form is shown, a location counts only with a manual start position.
+                StartPosition = FormStartPosition.Manual;
                 Location = p;
             }
         }
