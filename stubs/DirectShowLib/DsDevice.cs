@@ -23,7 +23,8 @@ namespace DirectShowLib
         internal int Height;
 
         /// <summary>
-        /// Reads the device file anew at each call; no file, or another category, gives no device.
+        /// Reads the device file anew at each call, skipping lines of another form; no file, or
+        /// another category, gives no device.
         /// </summary>
         public static DsDevice[] GetDevicesOfCat(Guid category)
         {

@@ -1,4 +1,4 @@
-// Stand-in for DirectShowLib's helper types: GUID constants, the GUID wrapper, HRESULT checks and
+// Stand-in for DirectShow, as DirectShowLib wraps it: GUID constants, the GUID wrapper, HRESULT checks and
 // the video window's styles.
 using System;
 using System.Runtime.InteropServices;

@@ -108,7 +108,7 @@ namespace DirectShowLib
         public int RenderStream(DsGuid PinCategory, DsGuid MediaType, object pSource, IBaseFilter pfCompressor, IBaseFilter pfRenderer)
         {
             DsDevice dev;
-            if (null == graph || null == pSource || !graph.Filters.Contains((IBaseFilter)pSource) || !DsMoniker.Bound.TryGetValue(pSource, out dev))
+            if (null == graph || null == pSource || !graph.Filters.Contains(pSource as IBaseFilter) || !DsMoniker.Bound.TryGetValue(pSource, out dev))
             {
                 return unchecked((int)0x80004005);
             }
