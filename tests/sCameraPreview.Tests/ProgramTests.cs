@@ -38,12 +38,16 @@ namespace sCameraPreview.Tests
                 catch (Exception e) { failure = e; }
             });
             main.SetApartmentState(ApartmentState.STA);
+            main.IsBackground = true;
             main.Start();
             Form1 f = null;
             for (int i = 0; i < 200 && null == f && main.IsAlive; i++)
             {
                 Thread.Sleep(50);
-                foreach (Form open in Application.OpenForms) { if (open is Form1 && open.Visible) { f = (Form1)open; } }
+                for (int k = 0; k < Application.OpenForms.Count; k++)
+                {
+                    if (Application.OpenForms[k] is Form1 && Application.OpenForms[k].Visible) { f = (Form1)Application.OpenForms[k]; }
+                }
             }
             Assert.NotNull(f);
             try
