@@ -116,6 +116,8 @@ namespace sCameraPreview
             if (null!=graphBuilder)
             {
                 DsError.ThrowExceptionForHR(((IMediaControl)graphBuilder).Stop());
+                // Hands the video window back before the graph goes, so it no longer sits in the form.
+                if (null != videoWindow) { videoWindow.put_Owner(IntPtr.Zero); }
                 graphBuilder = null;
                 if (null != captureFilter)
                 {
@@ -305,6 +307,7 @@ namespace sCameraPreview
         }
         private void DeviceSearch()
         {
+            foreach (DeviceObj d in comboBox1.Items) { d.device.Dispose(); }
             comboBox1.Items.Clear();
             DsDevice[] sources;
             // The list is rebuilt from scratch, so the selection always resets to the first
@@ -320,6 +323,7 @@ namespace sCameraPreview
             }
             else
             {
+                button1.Enabled = true;
                 comboBox1.SelectedIndex = 0;
             }
         }

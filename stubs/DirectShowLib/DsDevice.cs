@@ -14,7 +14,7 @@ namespace DirectShowLib
         public static readonly Guid VideoInputDevice = new Guid("860BB310-5D01-11d0-BD3B-00A0C911CE86");
     }
 
-    public class DsDevice
+    public class DsDevice : IDisposable
     {
         public string Name { get; private set; }
         public string DevicePath { get; private set; }
@@ -48,6 +48,12 @@ namespace DirectShowLib
                 list.Add(dev);
             }
             return list.ToArray();
+        }
+
+        /// <summary>Lets go of the moniker; the device can no longer be bound.</summary>
+        public void Dispose()
+        {
+            Mon = null;
         }
     }
 

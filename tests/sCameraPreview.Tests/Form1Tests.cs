@@ -118,8 +118,10 @@ namespace sCameraPreview.Tests
             {
                 Click(f, "button1");
                 AssertPreviewing(f, 640, 480);
+                object graph = Get<object>(f, "graphBuilder");
                 Click(f, "button1");
                 AssertStopped(f);
+                Assert.Equal(IntPtr.Zero, graph.GetType().GetField("Owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(graph));
             }
         }
 
@@ -185,13 +187,16 @@ namespace sCameraPreview.Tests
         }
 
         [Fact]
-        public void NoCameraLeavesTheButtonDisabled()
+        public void NoCameraLeavesTheButtonDisabledUntilDeviceSearchFindsOne()
         {
             WriteDevices();
             using (var f = Open())
             {
                 Assert.Empty(Listed(f));
                 Assert.False(Get<Button>(f, "button1").Enabled);
+                WriteDevices(CameraA);
+                Click(f, "devideSearchToolStripMenuItem");
+                Assert.True(Get<Button>(f, "button1").Enabled);
             }
         }
 
