@@ -20,11 +20,11 @@ namespace sCameraPreview
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.devideSearchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.deviceSearchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.previewStartToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.quitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.dispToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.disp1ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.editToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.equalSizeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.button1 = new System.Windows.Forms.Button();
             this.comboBox1 = new System.Windows.Forms.ComboBox();
@@ -39,7 +39,7 @@ namespace sCameraPreview
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileToolStripMenuItem,
-            this.dispToolStripMenuItem});
+            this.editToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(244, 24);
@@ -49,7 +49,7 @@ namespace sCameraPreview
             // fileToolStripMenuItem
             // 
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.devideSearchToolStripMenuItem,
+            this.deviceSearchToolStripMenuItem,
             this.previewStartToolStripMenuItem,
             this.quitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
@@ -58,13 +58,13 @@ namespace sCameraPreview
             this.fileToolStripMenuItem.Size = new System.Drawing.Size(53, 20);
             this.fileToolStripMenuItem.Text = global::sCameraPreview.Properties.Resources.FileText;
             // 
-            // devideSearchToolStripMenuItem
+            // deviceSearchToolStripMenuItem
             // 
-            this.devideSearchToolStripMenuItem.Name = "devideSearchToolStripMenuItem";
-            this.devideSearchToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F3;
-            this.devideSearchToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.devideSearchToolStripMenuItem.Text = global::sCameraPreview.Properties.Resources.DeviceSearchText;
-            this.devideSearchToolStripMenuItem.Click += new System.EventHandler(this.devideSearchToolStripMenuItem_Click);
+            this.deviceSearchToolStripMenuItem.Name = "deviceSearchToolStripMenuItem";
+            this.deviceSearchToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F3;
+            this.deviceSearchToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.deviceSearchToolStripMenuItem.Text = global::sCameraPreview.Properties.Resources.DeviceSearchText;
+            this.deviceSearchToolStripMenuItem.Click += new System.EventHandler(this.deviceSearchToolStripMenuItem_Click);
             // 
             // previewStartToolStripMenuItem
             // 
@@ -82,22 +82,22 @@ namespace sCameraPreview
             this.quitToolStripMenuItem.Text = global::sCameraPreview.Properties.Resources.QuitText;
             this.quitToolStripMenuItem.Click += new System.EventHandler(this.quitToolStripMenuItem_Click);
             // 
-            // dispToolStripMenuItem
+            // editToolStripMenuItem
             // 
-            this.dispToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.disp1ToolStripMenuItem,
+            this.editToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.equalSizeToolStripMenuItem,
             this.helpToolStripMenuItem});
-            this.dispToolStripMenuItem.Name = "dispToolStripMenuItem";
-            this.dispToolStripMenuItem.Size = new System.Drawing.Size(43, 20);
-            this.dispToolStripMenuItem.Text = global::sCameraPreview.Properties.Resources.EditText;
+            this.editToolStripMenuItem.Name = "editToolStripMenuItem";
+            this.editToolStripMenuItem.Size = new System.Drawing.Size(43, 20);
+            this.editToolStripMenuItem.Text = global::sCameraPreview.Properties.Resources.EditText;
             // 
-            // disp1ToolStripMenuItem
+            // equalSizeToolStripMenuItem
             // 
-            this.disp1ToolStripMenuItem.Name = "disp1ToolStripMenuItem";
-            this.disp1ToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F10;
-            this.disp1ToolStripMenuItem.Size = new System.Drawing.Size(215, 22);
-            this.disp1ToolStripMenuItem.Text = global::sCameraPreview.Properties.Resources.EqualSizeText;
-            this.disp1ToolStripMenuItem.Click += new System.EventHandler(this.disp1ToolStripMenuItem_Click);
+            this.equalSizeToolStripMenuItem.Name = "equalSizeToolStripMenuItem";
+            this.equalSizeToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F10;
+            this.equalSizeToolStripMenuItem.Size = new System.Drawing.Size(215, 22);
+            this.equalSizeToolStripMenuItem.Text = global::sCameraPreview.Properties.Resources.EqualSizeText;
+            this.equalSizeToolStripMenuItem.Click += new System.EventHandler(this.equalSizeToolStripMenuItem_Click);
             // 
             // helpToolStripMenuItem
             // 
@@ -184,12 +184,12 @@ namespace sCameraPreview
         private System.Windows.Forms.ToolStripMenuItem quitToolStripMenuItem;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.ComboBox comboBox1;
-        private System.Windows.Forms.ToolStripMenuItem dispToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem disp1ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem editToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem equalSizeToolStripMenuItem;
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel2;
-        private System.Windows.Forms.ToolStripMenuItem devideSearchToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem deviceSearchToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem previewStartToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
     }

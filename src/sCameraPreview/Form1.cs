@@ -167,7 +167,7 @@ namespace sCameraPreview
             ClientSize = s;
         }
 
-        private void disp1ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void equalSizeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             EqualSize();
         }
@@ -328,7 +328,7 @@ namespace sCameraPreview
             }
         }
 
-        private void devideSearchToolStripMenuItem_Click(object sender, EventArgs e)
+        private void deviceSearchToolStripMenuItem_Click(object sender, EventArgs e)
         {
             DeviceSearch();
         }

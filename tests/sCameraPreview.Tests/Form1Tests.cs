@@ -105,7 +105,7 @@ namespace sCameraPreview.Tests
             using (var f = Open())
             {
                 WriteDevices(CameraB, "Camera C|usb#c|800x600");
-                Click(f, "devideSearchToolStripMenuItem");
+                Click(f, "deviceSearchToolStripMenuItem");
                 Assert.Equal(new[] { "Camera B(usb#b)", "Camera C(usb#c)" }, Listed(f));
                 Assert.Equal(0, f.Index);
             }
@@ -145,7 +145,7 @@ namespace sCameraPreview.Tests
             {
                 Click(f, "button1");
                 f.ClientSize = new Size(500, 400);
-                Click(f, "disp1ToolStripMenuItem");
+                Click(f, "equalSizeToolStripMenuItem");
                 Assert.Equal(Fitted(f, 640, 480), f.ClientSize);
             }
         }
@@ -195,7 +195,7 @@ namespace sCameraPreview.Tests
                 Assert.Empty(Listed(f));
                 Assert.False(Get<Button>(f, "button1").Enabled);
                 WriteDevices(CameraA);
-                Click(f, "devideSearchToolStripMenuItem");
+                Click(f, "deviceSearchToolStripMenuItem");
                 Assert.True(Get<Button>(f, "button1").Enabled);
             }
         }
