@@ -79,11 +79,9 @@ namespace sCameraPreview
                 // the renderer filters.
                 DsError.ThrowExceptionForHR(capgb.SetFiltergraph(graphBuilder));
                 DsError.ThrowExceptionForHR(graphBuilder.AddFilter(captureFilter, "Video Capture Device"));
-                DsGuid capturecategory = (DsGuid)PinCategory.Preview;
-                DsGuid mediatype = (DsGuid)MediaType.Video;
                 // Null for the sink lets the builder pick the default renderer. The preview pin is
                 // tried first.
-                DsError.ThrowExceptionForHR(capgb.RenderStream(capturecategory, mediatype, captureFilter, null, null));
+                DsError.ThrowExceptionForHR(capgb.RenderStream(PinCategory.Preview, MediaType.Video, captureFilter, null, null));
                 videoWindow = (IVideoWindow)gb;
 
                 (gb as IBasicVideo2).GetVideoSize(out videoX, out videoY);
@@ -163,8 +161,7 @@ namespace sCameraPreview
 
             // Example: 640x480 video with controls 50 px high and a 22 px status strip gives a
             // 640x552 client area.
-            Size s = new Size(videoX, button1.Top + button1.Height + videoY + statusStrip1.Height);
-            ClientSize = s;
+            ClientSize = new Size(videoX, button1.Top + button1.Height + videoY + statusStrip1.Height);
         }
 
         private void equalSizeToolStripMenuItem_Click(object sender, EventArgs e)
@@ -179,9 +176,9 @@ namespace sCameraPreview
             if ((WindowState != FormWindowState.Minimized) && (null != videoWindow))
             {
                 // The video fills the gap between the button row and the status strip.
-                int div2 = statusStrip1.Top - button1.Top - button1.Height;
-                DsError.ThrowExceptionForHR(videoWindow.SetWindowPosition(0, button1.Top + button1.Height, ClientSize.Width, div2));
-                toolStripStatusLabel2.Text = toolStripStatusLabel2.ToolTipText + "(X_Y)=" + ClientSize.Width.ToString() + "_" + div2.ToString();
+                int previewHeight = statusStrip1.Top - button1.Top - button1.Height;
+                DsError.ThrowExceptionForHR(videoWindow.SetWindowPosition(0, button1.Top + button1.Height, ClientSize.Width, previewHeight));
+                toolStripStatusLabel2.Text = toolStripStatusLabel2.ToolTipText + "(X_Y)=" + ClientSize.Width.ToString() + "_" + previewHeight.ToString();
             }
 
         }
@@ -288,10 +285,9 @@ namespace sCameraPreview
             {
                 if (-1 == sx) { sx = Location.X; }
                 if (-1 == sy) { sy = Location.Y; }
-                Point p = new Point(sx, sy);
                 // Before the form is shown, a location counts only with a manual start position.
                 StartPosition = FormStartPosition.Manual;
-                Location = p;
+                Location = new Point(sx, sy);
             }
         }
         public int FormY
@@ -309,10 +305,9 @@ namespace sCameraPreview
         {
             foreach (DeviceObj d in comboBox1.Items) { d.device.Dispose(); }
             comboBox1.Items.Clear();
-            DsDevice[] sources;
             // The list is rebuilt from scratch, so the selection always resets to the first
             // device.
-            sources = DsDevice.GetDevicesOfCat(FilterCategory.VideoInputDevice);
+            DsDevice[] sources = DsDevice.GetDevicesOfCat(FilterCategory.VideoInputDevice);
             for (int i = 0; i < sources.Length; i++)
             {
                 comboBox1.Items.Add(new DeviceObj(sources[i]));
