@@ -14,11 +14,11 @@ namespace sCameraPreview
 
             bool autoPreview = false;
             int index = -1;
-            int previewHeight = -1;
+            int height = -1;
             int width = -1;
             int x = -1;
             int y = -1;
-            bool isPreview = false;
+            bool isPreviewHeight = false;
             bool isHelp = false;
             // Each case advances i on its own; GetInt moves past the number only when it parses.
             for (int i = 0; i < args.Length;)
@@ -32,15 +32,15 @@ namespace sCameraPreview
                         index = GetInt(args, ref i);
                         break;
                     case "-previewheight":
-                        isPreview = true;
+                        isPreviewHeight = true;
                         i++;
-                        previewHeight = GetInt(args, ref i);
+                        height = GetInt(args, ref i);
                         break;
-                    // -Height and -PreviewHeight share one value. Only isPreview decides whether
-                    // it counts as form height or picture height.
+                    // -Height and -PreviewHeight share one value. Only isPreviewHeight decides
+                    // whether it counts as form height or picture height.
                     case "-height":
                         i++;
-                        previewHeight = GetInt(args, ref i);
+                        height = GetInt(args, ref i);
                         break;
                     case "-width":
                         i++;
@@ -76,26 +76,25 @@ namespace sCameraPreview
             // with the preview stopped.
             if (autoPreview && 0 < f.DeviceCount)
             {
-                int now = index;
-                if (now < 0)
+                if (index < 0)
                 {
-                    now = 0;
+                    index = 0;
                 }
                 try
                 {
-                    f.StartPreview(now);
+                    f.StartPreview(index);
                 }
                 catch { }
             }
             // Sizes are applied after StartPreview, so they override the automatic fit it
             // performs.
-            if (isPreview)
+            if (isPreviewHeight)
             {
-                f.PreviewHeight = previewHeight;
+                f.PreviewHeight = height;
             }
             else
             {
-                f.FormHeight = previewHeight;
+                f.FormHeight = height;
             }
             f.FormWidth = width;
             f.FormX = x;
@@ -103,14 +102,14 @@ namespace sCameraPreview
             Application.Run(f);
         }
 
-        private static int GetInt(string[] hako, ref int index)
+        private static int GetInt(string[] args, ref int index)
         {
             int ret = -1;
-            if (index < hako.Length)
+            if (index < args.Length)
             {
                 try
                 {
-                    ret = int.Parse(hako[index]);
+                    ret = int.Parse(args[index]);
                     index++;
                 }
                 catch { }
