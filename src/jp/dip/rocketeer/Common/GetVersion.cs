@@ -11,10 +11,10 @@ namespace jp.dip.rocketeer.Common
     {
         public static string ToStr()
         {
-            string[] temp = ToStrMain();
+            string[] parts = ToStrMain();
             // Slots used are 0 file name, 2 file version, 3 compiled runtime, 4 running runtime
             // and 5 bitness; slot 1, the folder, is not shown.
-            return temp[0] + " ver." + temp[2] + " (Compiled ver." + temp[3] + "/Run ver." + temp[4] + "{" + temp[5] + "})";
+            return parts[0] + " ver." + parts[2] + " (Compiled ver." + parts[3] + "/Run ver." + parts[4] + "{" + parts[5] + "})";
         }
 
         /// <summary>
@@ -31,12 +31,12 @@ namespace jp.dip.rocketeer.Common
             FileVersionInfo ver = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
             // The file name comes from the entry assembly, while the file version comes from the
             // executing assembly.
-            string[] temp = Assembly.GetEntryAssembly().Location.Split('\\');
-            ret[0] = temp[temp.Length - 1];
+            string[] path = Assembly.GetEntryAssembly().Location.Split('\\');
+            ret[0] = path[path.Length - 1];
             // Blanking the last segment leaves a trailing backslash, so "C:\a\b.exe" gives
             // "C:\a\".
-            temp[temp.Length - 1] = "";
-            ret[1] = string.Join("\\", temp);
+            path[path.Length - 1] = "";
+            ret[1] = string.Join("\\", path);
 
             ret[2] = ver.FileVersion;
             ret[3] = Assembly.GetExecutingAssembly().ImageRuntimeVersion;
