@@ -14,7 +14,7 @@ namespace sCameraPreview
             device = dev;
         }
 
-        /// <returns>DsDevice.Name</returns>
+        /// <returns>DsDevice.Name(DsDevice.DevicePath)</returns>
         override public string ToString()
         {
             // The device path is appended so that two devices with the same name are still told
